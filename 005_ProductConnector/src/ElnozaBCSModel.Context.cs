@@ -1,7 +1,7 @@
 namespace ProductConnector
 {
-    using System.Data.Objects;
-    using System.Data.EntityClient;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.EntityClient;
     
     /// <summary>
     /// Object context for the catalog model. Every constructor passes "ElnozaBCSCatalog" as the

@@ -4,8 +4,8 @@ namespace ProductConnector
     
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ElnozaBCSModel", Name="Category")]
-    public class Category : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ElnozaBCSModel", Name="Category")]
+    public class Category : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     
@@ -26,7 +26,7 @@ namespace ProductConnector
         #region Primitive Properties
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public global::System.Int32 CategoryID
         {
             get
@@ -38,7 +38,7 @@ namespace ProductConnector
                 if (_CategoryID != value)
                 {
                     ReportPropertyChanging("CategoryID");
-                    _CategoryID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "CategoryID");
+                    _CategoryID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "CategoryID");
                     ReportPropertyChanged("CategoryID");
                 }
             }
@@ -46,7 +46,7 @@ namespace ProductConnector
         private global::System.Int32 _CategoryID;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Name
         {
             get
@@ -56,7 +56,7 @@ namespace ProductConnector
             set
             {
                 ReportPropertyChanging("Name");
-                _Name = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Name");
+                _Name = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Name");
                 ReportPropertyChanged("Name");
             }
         }
@@ -68,8 +68,8 @@ namespace ProductConnector
     
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ElnozaBCSModel", Name="Product")]
-    public class Product : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ElnozaBCSModel", Name="Product")]
+    public class Product : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     
@@ -94,7 +94,7 @@ namespace ProductConnector
         #region Primitive Properties
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public global::System.Int32 ProductID
         {
             get
@@ -106,7 +106,7 @@ namespace ProductConnector
                 if (_ProductID != value)
                 {
                     ReportPropertyChanging("ProductID");
-                    _ProductID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "ProductID");
+                    _ProductID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "ProductID");
                     ReportPropertyChanged("ProductID");
                 }
             }
@@ -114,7 +114,7 @@ namespace ProductConnector
         private global::System.Int32 _ProductID;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Name
         {
             get
@@ -124,14 +124,14 @@ namespace ProductConnector
             set
             {
                 ReportPropertyChanging("Name");
-                _Name = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Name");
+                _Name = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Name");
                 ReportPropertyChanged("Name");
             }
         }
         private global::System.String _Name;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Number
         {
             get
@@ -141,14 +141,14 @@ namespace ProductConnector
             set
             {
                 ReportPropertyChanging("Number");
-                _Number = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Number");
+                _Number = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Number");
                 ReportPropertyChanged("Number");
             }
         }
         private global::System.String _Number;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.String Color
         {
             get
@@ -158,14 +158,14 @@ namespace ProductConnector
             set
             {
                 ReportPropertyChanging("Color");
-                _Color = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Color");
+                _Color = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Color");
                 ReportPropertyChanged("Color");
             }
         }
         private global::System.String _Color;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.String Description
         {
             get
@@ -175,14 +175,14 @@ namespace ProductConnector
             set
             {
                 ReportPropertyChanging("Description");
-                _Description = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Description");
+                _Description = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Description");
                 ReportPropertyChanged("Description");
             }
         }
         private global::System.String _Description;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Int32 CategoryID
         {
             get
@@ -192,24 +192,24 @@ namespace ProductConnector
             set
             {
                 ReportPropertyChanging("CategoryID");
-                _CategoryID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "CategoryID");
+                _CategoryID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "CategoryID");
                 ReportPropertyChanged("CategoryID");
             }
         }
         private global::System.Int32 _CategoryID;
     
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.Byte[] Photo
         {
             get
             {
-                return global::System.Data.Objects.DataClasses.StructuralObject.GetValidValue(_Photo);
+                return global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.GetValidValue(_Photo);
             }
             set
             {
                 ReportPropertyChanging("Photo");
-                _Photo = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Photo");
+                _Photo = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Photo");
                 ReportPropertyChanged("Photo");
             }
         }

@@ -1,0 +1,14 @@
+CREATE TABLE Category (
+    CategoryID INTEGER PRIMARY KEY AUTOINCREMENT,
+    Name TEXT NOT NULL
+);
+
+CREATE TABLE Product (
+    ProductID INTEGER PRIMARY KEY AUTOINCREMENT,
+    Name TEXT NOT NULL,
+    Number TEXT NOT NULL,
+    Color TEXT,
+    Description TEXT,
+    CategoryID INTEGER NOT NULL,
+    Photo BLOB
+);
