@@ -89,8 +89,7 @@ namespace Microsoft.BusinessData.MetadataModel
 
         public Entity GetEntity(string entityNamespace, string entityName)
         {
-            return new Entity(site.Elements("Entity").FirstOrDefault(e => (string)e.Attribute("Namespace") == entityNamespace && (string)e.Attribute("Name") == entityName)
-                ?? throw new System.ArgumentException("Entity " + entityNamespace + "." + entityName + " does not exist."));
+            return new Entity(Farm.Entity(site, entityNamespace, entityName));
         }
     }
 

@@ -33,6 +33,12 @@ namespace Microsoft.SharePoint
                 ?? throw new FileNotFoundException("The site " + url + " could not be found.");
         }
 
+        public static XElement Entity(XElement site, string entityNamespace, string entityName)
+        {
+            return site.Elements("Entity").FirstOrDefault(e => (string)e.Attribute("Namespace") == entityNamespace && (string)e.Attribute("Name") == entityName)
+                ?? throw new ArgumentException("Entity " + entityNamespace + "." + entityName + " does not exist.");
+        }
+
         public static XElement Child(XElement parent, string name, string key, string value)
         {
             return parent.Elements(name).FirstOrDefault(e => (string)e.Attribute(key) == value)

@@ -252,11 +252,12 @@ namespace Microsoft.SharePoint.Linq
             if (lists.TryGetValue(title, out var entities))
                 return entities;
             var items = Farm.Child(site, "List", "Title", title).Elements("Item").ToList();
+            var properties = type.GetProperties();
             entities = lists[title] = new Dictionary<int, object>();
             foreach (var item in items)
             {
                 var entity = Activator.CreateInstance(type);
-                foreach (var property in type.GetProperties())
+                foreach (var property in properties)
                 {
                     var column = Attribute.GetCustomAttribute(property, typeof(ColumnAttribute)) as ColumnAttribute;
                     var value = column == null ? null : item.Attribute(column.Name);
@@ -268,7 +269,7 @@ namespace Microsoft.SharePoint.Linq
                 }
                 entities.Add((int)item.Attribute("ID"), entity);
             }
-            foreach (var property in type.GetProperties())
+            foreach (var property in properties)
             {
                 var association = Attribute.GetCustomAttribute(property, typeof(AssociationAttribute)) as AssociationAttribute;
                 if (association == null)

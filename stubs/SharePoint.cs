@@ -204,9 +204,7 @@ namespace Microsoft.SharePoint
         /// </summary>
         public void ParseAndSetValue(SPListItem item, string value)
         {
-            var entity = list.Site.site.Elements("Entity").FirstOrDefault(e => (string)e.Attribute("Namespace") == (string)element.Attribute("EntityNamespace")
-                && (string)e.Attribute("Name") == (string)element.Attribute("EntityName"))
-                ?? throw new ArgumentException("Entity " + (string)element.Attribute("EntityName") + " does not exist.");
+            var entity = Farm.Entity(list.Site.site, (string)element.Attribute("EntityNamespace"), (string)element.Attribute("EntityName"));
             var rows = Farm.Child(entity, "LobSystemInstance", "Name", (string)element.Attribute("LobSystemInstance")).Elements("Row");
             var row = rows.FirstOrDefault(r => (string)r.Attribute((string)element.Attribute("BdcFieldName")) == value)
                 ?? throw new ArgumentException("The value '" + value + "' was not found in " + (string)element.Attribute("EntityName") + ".");
