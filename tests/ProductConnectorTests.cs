@@ -46,6 +46,7 @@ namespace Enterprise.Tests
             products.UpdateProduct(road);
             Assert.Equal("Black", products.ReadProduct(road.ProductID).Color);
             Assert.Equal(3, products.ReadPhoto(road.ProductID).Length);
+            Assert.Equal(0, products.ReadPhoto(helmet.ProductID).Length);
 
             products.DeleteProduct(helmet.ProductID);
             Assert.Equal(new[] { "Road-150" }, products.ReadProducts().Select(p => p.Name));

@@ -143,8 +143,8 @@ namespace ProductConnector.ProductModel
 
 
         /// <summary>
-        /// Returns the product's photo bytes as a stream, or null when no single product matches
-        /// the ID.
+        /// Returns the product's photo bytes as a stream (empty when none is stored), or null when
+        /// no single product matches the ID.
         /// </summary>
         public Stream ReadPhoto(int productID)
         {
@@ -158,7 +158,7 @@ namespace ProductConnector.ProductModel
                 byte[] data = entities.First().Photo;
 
               
-                return new MemoryStream(data);
+                return new MemoryStream(data ?? new byte[0]);
               
 
             }
